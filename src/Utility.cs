@@ -1,0 +1,6 @@
+namespace BeamageInstaller
+{
+    class Utility
+    {
+    }
+}
