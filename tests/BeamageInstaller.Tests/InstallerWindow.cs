@@ -26,6 +26,8 @@ namespace BeamageInstaller.Tests
         {
             Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(Sandbox, "registry"));
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Sandbox, "data"));
+            string msiExec = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs/MsiExec"));
+            Environment.SetEnvironmentVariable("PATH", msiExec + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
         }
 
         private readonly Thread uiThread;
@@ -64,6 +66,8 @@ namespace BeamageInstaller.Tests
 
         public void Click(string button) => On(() => { Get<Button>(button).PerformClick(); return 0; });
 
+        public string Extracted(string folder) => Path.Combine(LocalData, "Taldelio-EO_Intaller", folder);
+
         public void Dispose()
         {
             if (!Form.IsDisposed)
@@ -97,7 +101,24 @@ namespace BeamageInstaller.Tests
             }
         }
 
-        public static void ClearRegistry()
+        public static bool Registered(string displayName)
+        {
+            using (RegistryKey uninstall = Registry.LocalMachine.CreateSubKey(Uninstall))
+            {
+                return uninstall.GetSubKeyNames().Any(productCode =>
+                {
+                    using (RegistryKey product = uninstall.OpenSubKey(productCode))
+                    {
+                        return displayName.Equals(product.GetValue("DisplayName"));
+                    }
+                });
+            }
+        }
+
+        /// <summary>
+        /// An empty Uninstall key, but for the Visual C++ Redistributables that the installer needs
+        /// </summary>
+        public static void ResetRegistry(bool withRedistributableX64 = true)
         {
             using (RegistryKey uninstall = Registry.LocalMachine.CreateSubKey(Uninstall))
             {
@@ -105,6 +126,11 @@ namespace BeamageInstaller.Tests
                 {
                     uninstall.DeleteSubKeyTree(productCode);
                 }
+            }
+            Register("VC_redist.x86", "Microsoft Visual C++ 2015-2022 Redistributable (x86)");
+            if (withRedistributableX64)
+            {
+                Register("VC_redist.x64", "Microsoft Visual C++ 2015-2022 Redistributable (x64)");
             }
         }
     }
