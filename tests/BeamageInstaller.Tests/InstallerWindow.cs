@@ -14,7 +14,7 @@ namespace BeamageInstaller.Tests
 {
     /// <summary>
     /// The installer's window as Program starts it, on its own UI thread, with the registry and
-    /// LocalApplicationData in a temporary folder. Message boxes are closed and their captions kept.
+    /// LocalApplicationData in a temporary folder. Message boxes are closed; their captions and texts are kept.
     /// </summary>
     sealed class InstallerWindow : IDisposable
     {
@@ -50,7 +50,7 @@ namespace BeamageInstaller.Tests
                 {
                     foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f != Form).ToList())
                     {
-                        Boxes.Add(box.Text);
+                        Boxes.Add(box.Text + ": " + box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(box));
                         box.Close();
                     }
                 };
