@@ -9,6 +9,7 @@ using Microsoft.Win32;
 using System.Diagnostics;
 using CyUSB;
 using System.Net;
+using System.Runtime.CompilerServices;
 
 namespace BeamageInstaller
 {
@@ -856,6 +857,7 @@ namespace BeamageInstaller
             return false;
         }
 
+        [MethodImpl(MethodImplOptions.Synchronized)]
         private bool IsSoftwareInstalled(string softwareName)
         {
             bool softwareIstalled = false;
@@ -1643,6 +1645,7 @@ namespace BeamageInstaller
             }
         }
 
+        [MethodImpl(MethodImplOptions.Synchronized)]
         private void UnistallSoftware(string softwareName)
         {
             string uninstallRegistryKey = @"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall";
