@@ -18,8 +18,8 @@ namespace BeamageInstaller.Tests
     /// </summary>
     sealed class InstallerWindow : IDisposable
     {
-        public const string Uninstall = @"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall";
-        public static readonly string Sandbox = Path.Combine(Path.GetTempPath(), "BeamageInstaller.Tests." + Guid.NewGuid());
+        private const string Uninstall = @"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall";
+        private static readonly string Sandbox = Path.Combine(Path.GetTempPath(), "BeamageInstaller.Tests." + Guid.NewGuid());
         public static string LocalData => Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
 
         static InstallerWindow()

@@ -18,8 +18,8 @@ namespace BeamageInstaller.Tests
             Assert.Equal("Done!", window.Text("labelSoftwareName"));
             Assert.True(InstallerWindow.Registered("PC-Beamage V1.08.10"));
             Assert.Empty(window.Boxes);
-            // The drivers' thread that the button starts has cleaned up after itself
-            InstallerWindow.Eventually(() => !Directory.Exists(window.Extracted("Drivers")));
+            // The drivers' thread that the button starts installs them and cleans up after itself
+            Assert.True(InstallerWindow.Eventually(() => !Directory.Exists(window.Extracted("Drivers"))));
         }
 
         [Fact]
