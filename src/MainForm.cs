@@ -837,10 +837,17 @@ namespace BeamageInstaller
 
             foreach (var process in processList)
             {
-                if (process.ProcessName.Contains("msiexec"))
+                try
                 {
-                    Thread.Sleep(15);
-                    process.CloseMainWindow();
+                    if (process.ProcessName.Contains("msiexec"))
+                    {
+                        Thread.Sleep(15);
+                        process.CloseMainWindow();
+                    }
+                }
+                catch (InvalidOperationException)
+                {
+                    //The process has ended since the list was taken
                 }
             }
         }
