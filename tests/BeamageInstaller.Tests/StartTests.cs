@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -32,6 +33,17 @@ namespace BeamageInstaller.Tests
                 Assert.True(InstallerWindow.Eventually(() => window.On(() => window.Form.WindowState) == FormWindowState.Minimized));
                 window.Click("btnClose");
                 Assert.True(window.Form.IsDisposed);
+            }
+        }
+
+        [Fact]
+        public void LeftMouseDownOnTheHeaderLeavesTheWindowOpen()
+        {
+            using (var window = new InstallerWindow())
+            {
+                window.On(() => typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(window.Get<Panel>("HeadPanel"), new object[] { new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0) }));
+                Assert.False(window.Form.IsDisposed);
             }
         }
     }
