@@ -1213,9 +1213,12 @@ namespace BeamageInstaller
 
                     MessageBox.Show(textMessage1, "Installation error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 
-                    SetLabel(labelSoftwareName, "", 342, 55);
-                    SetLabel(labelCurrentProcess, "", 329, 332);
-                    UpdateProgressBar(0);
+                    if (isOnClickButton)
+                    {
+                        SetLabel(labelSoftwareName, "", 342, 55);
+                        SetLabel(labelCurrentProcess, "", 329, 332);
+                        UpdateProgressBar(0);
+                    }
 
                     return;
                 }

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -49,6 +50,23 @@ namespace BeamageInstaller.Tests
 
                 Assert.False(InstallerWindow.Registered("PC-Beamage V1.07.10"));
                 AssertInstalled(window);
+            }
+        }
+
+        [Fact]
+        public void PCBeamageButtonOfflineWithoutTheRedistributableKeepsTheInstallsResult()
+        {
+            InstallerWindow.ResetRegistry(withRedistributableX64: false);
+            using (var window = new InstallerWindow())
+            {
+                window.Click("buttonPCBeamage");
+
+                // The drivers' thread tells of the missing redistributable, then ends without touching the window
+                Assert.True(InstallerWindow.Eventually(() => window.Boxes.Count == 1));
+                Thread.Sleep(1000);
+                Assert.StartsWith("Installation error: This installation needs the Microsoft Visual C++ Redistributable for (x64)", window.Boxes[0]);
+                Assert.Equal("Done!", window.Text("labelSoftwareName"));
+                Assert.Equal(100, window.On(() => window.Get<CircularProgressBar>("circularProgressBar").Value));
             }
         }
 
