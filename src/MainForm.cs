@@ -1350,6 +1350,7 @@ namespace BeamageInstaller
                     SetLabel(labelCurrentProcess, "Installing " + (softwarePcBeamName.Substring(pcBeamage.IndexOf("P")).Replace(".exe", "")), 266, 332);
 
                     Process process = StartQuietInstallFromEmbedded(softwareInstallerPath);
+                    process?.Dispose();
 
                     if (IsSoftwareInstalled(shortNameSoftwareToSearch))
                     {
@@ -1379,6 +1380,7 @@ namespace BeamageInstaller
 
                 // Start the installation from extracted file using quiet mode
                 Process process = StartQuietInstallFromEmbedded(softwareInstallerPath);
+                process?.Dispose();
 
                 if (IsSoftwareInstalled(shortNameSoftwareToSearch))
                 {
@@ -1709,6 +1711,7 @@ namespace BeamageInstaller
                 SetLabel(labelCurrentProcess, "Uninstalling the previous version", 266, 332);
 
                 process.WaitForExit();
+                process.Dispose();
             }
         }
 
