@@ -867,7 +867,7 @@ namespace BeamageInstaller
         [MethodImpl(MethodImplOptions.Synchronized)]
         private bool IsSoftwareInstalled(string softwareName)
         {
-            bool softwareIstalled = false;
+            bool softwareInstalled = false;
             InformationSoftware information = new InformationSoftware();
             string uninstallRegistryKey = @"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall";
             using (RegistryKey registry = Registry.LocalMachine.OpenSubKey(uninstallRegistryKey))
@@ -880,7 +880,7 @@ namespace BeamageInstaller
                         {
                             if (subkey.GetValue("DisplayName").ToString().Contains(softwareName))
                             {
-                                softwareIstalled = true;
+                                softwareInstalled = true;
 
                                 string uninstallCommand = (string)subkey.GetValue("UninstallString");
 
@@ -917,7 +917,7 @@ namespace BeamageInstaller
                     }
                 }
             }
-            return softwareIstalled;
+            return softwareInstalled;
         }
 
         private void UpdateProgressBar(int value)
@@ -1336,7 +1336,7 @@ namespace BeamageInstaller
                 SetLabel(labelCurrentProcess, "Please wait...", 349, 332);
                 SetLabel(labelCurrentProcess, "Uninstalling the previous version", 266, 332);
 
-                UnistallSoftware(shortNameSoftwareToSearch);
+                UninstallSoftware(shortNameSoftwareToSearch);
                 
                 // Complete the remaining progress from uninstall
                 for (int i = lastValueProgBar; i <= 50; i++)
@@ -1592,7 +1592,7 @@ namespace BeamageInstaller
             }
         }
 
-        private void ShowIstalledSoftware()
+        private void ShowInstalledSoftware()
         {
             string uninstallRegistryKey = @"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall";
             using (RegistryKey registry = Registry.LocalMachine.OpenSubKey(uninstallRegistryKey))
@@ -1658,7 +1658,7 @@ namespace BeamageInstaller
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
-        private void UnistallSoftware(string softwareName)
+        private void UninstallSoftware(string softwareName)
         {
             string uninstallRegistryKey = @"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall";
 
@@ -1700,10 +1700,10 @@ namespace BeamageInstaller
             {
                 Process process = new Process();
 
-                string uninstallReformated = uninstallCommand.Substring(uninstallCommand.IndexOf("{"));
+                string uninstallReformatted = uninstallCommand.Substring(uninstallCommand.IndexOf("{"));
                 
                 process.StartInfo.FileName = "MsiExec.exe";
-                process.StartInfo.Arguments = " /x \"" + uninstallReformated.Replace("\"", "") + "\" /Qn";
+                process.StartInfo.Arguments = " /x \"" + uninstallReformatted.Replace("\"", "") + "\" /Qn";
                 process.EnableRaisingEvents = true;
                 process.Start();
                 threadCheck.Start();
