@@ -28,7 +28,7 @@ namespace BeamageInstaller
         private readonly string pcBeamPro = "\\PC-BeamPro " + version + ".exe";
 
         private string softwarePcBeamName;
-        private readonly string folderPath = Environment.GetCommandLineArgs()[0];
+        private readonly string applicationPath = Environment.GetCommandLineArgs()[0];
         string pathPcBeamage;
         private readonly string pathDirectory = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86) + @"\Taldelio-EO\Beamage Installer";
         private readonly string cameraFirmware = "\\BeamageUpdater - V1.70.exe";
@@ -69,12 +69,12 @@ namespace BeamageInstaller
         {
             if (e.Control && e.Shift && e.KeyCode == Keys.I)
             {
-                string softModify = softwarePcBeamName.Substring(pcBeamage.IndexOf("P")).Replace(".exe", "");
+                string softwareName = softwarePcBeamName.Substring(pcBeamage.IndexOf("P")).Replace(".exe", "");
 
                 lastValueProgBar = 0;
 
-                SetLabel(labelSoftwareName, softModify, 316, 55);
-                SetLabel(labelCurrentProcess, "Installing " + softModify, 266, 332);
+                SetLabel(labelSoftwareName, softwareName, 316, 55);
+                SetLabel(labelCurrentProcess, "Installing " + softwareName, 266, 332);
                 for (int i = lastValueProgBar; i <= 50; i++)
                 {
                     UpdateProgressBar(i);
@@ -86,7 +86,7 @@ namespace BeamageInstaller
                 ManualInstallationSoftware();
             }
         }
-        private void Form1_Load(object sender, EventArgs e)
+        private void MainForm_Load(object sender, EventArgs e)
         {         
             //Set the circular progress bar
             circularProgressBar.Value = 0;
@@ -950,15 +950,15 @@ namespace BeamageInstaller
 
         private void StartSoftwareAfterInstallation() 
         {
-            string driversURL = @"https://www.taldelio-eo.example/dwl/software/Beamage_Installer/Redistributable/VC_redist.x86.exe";
-            string driversInstallerPath =  Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Desktop), "VC_redist.x86.exe");
+            string redistributableURL = @"https://www.taldelio-eo.example/dwl/software/Beamage_Installer/Redistributable/VC_redist.x86.exe";
+            string redistributableInstallerPath =  Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Desktop), "VC_redist.x86.exe");
 
             string modelSoftware   = "BEAMAGE, in the User Manual (Appendix D - download link),";
             string textMessageCase = @"This installation needs the Microsoft Visual C++ Redistributable for (x86) installed on the PC. Please install it before continuing." +
                                   "\nThe installation file can be found on the USB drive included with your {0} or by connecting" +
                                   @" your PC to the Internet and try again.";
 
-            string textMessage1 = string.Format(textMessageCase, modelSoftware);
+            string textMessage = string.Format(textMessageCase, modelSoftware);
 
             if (!IsSoftwareInstalled(redisVS_2015_2022_x86))
             {
@@ -968,22 +968,22 @@ namespace BeamageInstaller
                     {
                         modelSoftware = "BEAMPRO";
 
-                        textMessage1 = string.Format(textMessageCase, modelSoftware);
+                        textMessage = string.Format(textMessageCase, modelSoftware);
                     }
 
 
-                    MessageBox.Show(textMessage1, "Installation error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(textMessage, "Installation error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 else
                 {
-                    if (DownloadFile(driversURL, driversInstallerPath))
+                    if (DownloadFile(redistributableURL, redistributableInstallerPath))
                     {
-                        using (Process processVisualStudioInstaller = Process.Start(driversInstallerPath)) 
+                        using (Process processVisualStudioInstaller = Process.Start(redistributableInstallerPath)) 
                         {
                             processVisualStudioInstaller.WaitForExit();
                         }
 
-                        File.Delete(driversInstallerPath);
+                        File.Delete(redistributableInstallerPath);
 
                     }
                 }
@@ -1187,31 +1187,31 @@ namespace BeamageInstaller
             }
             
             string architecture = Environment.Is64BitOperatingSystem ? "x64" : "x86" ;
-            string driversURL = String.Format(@"https://www.taldelio-eo.example/dwl/software/Beamage_Installer/Redistributable/VC_redist.{0}.exe", architecture);
-            string driversInstallerPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Desktop), String.Format("VC_redist.{0}.exe", architecture));
+            string redistributableURL = String.Format(@"https://www.taldelio-eo.example/dwl/software/Beamage_Installer/Redistributable/VC_redist.{0}.exe", architecture);
+            string redistributableInstallerPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Desktop), String.Format("VC_redist.{0}.exe", architecture));
             
             string modelSoftware = "BEAMAGE, in the User Manual (Appendix D - download link),";
             string textMessageCase = @"This installation needs the Microsoft Visual C++ Redistributable for ({0}) installed on the PC. Please install it before continuing." +
                                   "\nThe installation file can be found on the USB drive included with your {1} or by connecting" +
                                   @" your PC to the Internet and try again.";
             
-            string textMessage1 = String.Format(textMessageCase, architecture, modelSoftware);
+            string textMessage = String.Format(textMessageCase, architecture, modelSoftware);
             
-            bool isVS_2015_2022_installed = Environment.Is64BitOperatingSystem ? 
+            bool isVS_2015_2022_missing = Environment.Is64BitOperatingSystem ? 
                 !IsSoftwareInstalled(redisVS_2015_2022) : 
                 !IsSoftwareInstalled(redisVS_2015_2022_x86);
 
-            if (isVS_2015_2022_installed)
+            if (isVS_2015_2022_missing)
             {
                 if (!CheckForInternetConnection())
                 {
                     if (IsRalvalinInstaller())
                     {
                         modelSoftware = "BEAMPRO";
-                        textMessage1 = String.Format(textMessageCase, architecture, modelSoftware);
+                        textMessage = String.Format(textMessageCase, architecture, modelSoftware);
                     }
 
-                    MessageBox.Show(textMessage1, "Installation error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(textMessage, "Installation error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 
                     if (isOnClickButton)
                     {
@@ -1224,14 +1224,14 @@ namespace BeamageInstaller
                 }
                 else
                 {
-                    if (DownloadFile(driversURL, driversInstallerPath))
+                    if (DownloadFile(redistributableURL, redistributableInstallerPath))
                     {
-                        using (Process processVisualStudioInstaller = Process.Start(driversInstallerPath))
+                        using (Process processVisualStudioInstaller = Process.Start(redistributableInstallerPath))
                         {
                             processVisualStudioInstaller.WaitForExit();
                         }
 
-                        File.Delete(driversInstallerPath);
+                        File.Delete(redistributableInstallerPath);
                     }
                 }
             }
@@ -1634,12 +1634,12 @@ namespace BeamageInstaller
 
         private void WaitForProcessEnd(string process)
         {
-            bool processNotStarted = true;
-            while (processNotStarted)
+            bool processOpen = true;
+            while (processOpen)
             {
                 if (!IsProcessOpen(process))
                 {
-                    processNotStarted = false;
+                    processOpen = false;
                 }
             }
         }
@@ -1648,7 +1648,7 @@ namespace BeamageInstaller
         {
             try
             {
-                Process.Start(Path.GetDirectoryName(folderPath) + fileName);
+                Process.Start(Path.GetDirectoryName(applicationPath) + fileName);
             }
             catch (Exception)
             {
