@@ -116,7 +116,7 @@ namespace BeamageInstaller
 
         }
 
-        #region New logic methods for embedded resources
+        #region Embedded resources
 
         /// <summary>
         /// Extracts an embedded installer (PC-Beamage or PC-BeamPro) to LocalApplicationData folder
@@ -553,7 +553,7 @@ namespace BeamageInstaller
 
                 using (Process process = Process.Start(psi))
                 {
-                    string output = process.StandardOutput.ReadToEnd();
+                    process.StandardOutput.ReadToEnd();
                     process.WaitForExit();
 
                     // Return true if exit code is 0 (success) or 1 (updated)
@@ -579,14 +579,14 @@ namespace BeamageInstaller
                     SetLabel(labelCurrentProcess, "Extracting drivers...", 329, 332);
                 }
 
-                // Step 1: Extract all driver files with folder structure
+                // Extract all driver files with folder structure
                 string driversFolder = ExtractAllDriversWithArchitecture();
                 if (string.IsNullOrEmpty(driversFolder))
                 {
                     return;
                 }
 
-                // Step 2: Extract helper installer
+                // Extract helper installer
                 string helperInstallerPath = ExtractHelperDriverInstaller(driversFolder);
                 if (string.IsNullOrEmpty(helperInstallerPath))
                 {
@@ -609,7 +609,7 @@ namespace BeamageInstaller
                     }
                 }
 
-                // Step 3: Install CyUSB driver
+                // Install CyUSB driver
                 string cyusbInfPath = Path.Combine(driversFolder, architecture, "cyusb3.inf");
                 bool cyUsbSuccess = RunDriverInstaller(helperInstallerPath, cyusbInfPath);
 
@@ -623,7 +623,7 @@ namespace BeamageInstaller
                     }
                 }
 
-                // Step 4: Install FTDI drivers
+                // Install FTDI drivers
                 string ftdiPortInfPath = Path.Combine(driversFolder, "FTDI", "ftdiport.inf");
                 bool ftdiPortSuccess = RunDriverInstaller(helperInstallerPath, ftdiPortInfPath);
 
@@ -715,7 +715,7 @@ namespace BeamageInstaller
                                 (Environment.SpecialFolder.ProgramFilesX86) 
                                 + @"\Ralvalin Optics\"
                                 + softwarePcBeamName.Substring(pcBeamage.IndexOf("P")).Replace(".exe", "")
-                                + @"\PC-BeamPro.exe"; ;
+                                + @"\PC-BeamPro.exe";
                 pathBeamInstallDate = Environment.GetFolderPath
                                        (Environment.SpecialFolder.LocalApplicationData)
                                        + @"\Ralvalin Optics\BeamProInstallationDate.csv";
@@ -738,7 +738,7 @@ namespace BeamageInstaller
                                 (Environment.SpecialFolder.ProgramFilesX86)
                                 + @"\Taldelio-EO\"
                                 + softwarePcBeamName.Substring(pcBeamage.IndexOf("P")).Replace(".exe", "")
-                                + @"\PC-Beamage.exe"; ;
+                                + @"\PC-Beamage.exe";
 
                 SetGEOFolders();
             }
@@ -1573,9 +1573,8 @@ namespace BeamageInstaller
             Thread threadCheck = new Thread(CheckUninstallError);
             Process process = new Process();
 
-            string uninstallCommand = id;
             process.StartInfo.FileName = "MsiExec.exe";
-            process.StartInfo.Arguments = " /x \"" + (uninstallCommand ?? "").Replace("\"", "") + "\" /Qn";
+            process.StartInfo.Arguments = " /x \"" + (id ?? "").Replace("\"", "") + "\" /Qn";
             process.EnableRaisingEvents = true;
             process.Start();
             threadCheck.Start();
